@@ -49,6 +49,9 @@ namespace SoftReset_CS
         [DllImport("coredll.dll", EntryPoint = "SetSystemPowerState", SetLastError = true)]
         internal static extern uint SetSystemPowerState(string psState, Power StateFlags, Power_Force Options);
 
+        [DllImport("coredll.dll")]
+        internal static extern bool KernelIoControl(uint dwIoControlCode, IntPtr lpInBuf, uint nInBufSize, IntPtr lpOutBuf, uint nOutBufSize, ref uint lpBytesReturned);
+
 
         public Form1()
         {
@@ -117,6 +120,7 @@ namespace SoftReset_CS
             this.butHardReset.Size = new System.Drawing.Size(180, 32);
             this.butHardReset.TabIndex = 1;
             this.butHardReset.Text = "Жесткая перезагрузка";
+            this.butHardReset.Click += new System.EventHandler(this.butHardReset_Click);
             // 
             // Form1
             // 
@@ -151,6 +155,12 @@ namespace SoftReset_CS
         private void butSoftReset_Click(object sender, System.EventArgs e)
         {
             TurnScreenOn();
+        }
+        private void butHardReset_Click(object sender, System.EventArgs e)
+        {
+            uint bytesReturned = 0;
+            SetCleanRebootFlag();
+            KernelIoControl(CTL_CODE(FILE_DEVICE_HAL, 15, METHOD_BUFFERED, FILE_ANY_ACCESS), IntPtr.Zero, 0, IntPtr.Zero, 0, ref bytesReturned);
         }
     }
 }
