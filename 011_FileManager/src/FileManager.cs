@@ -166,6 +166,7 @@ namespace FileManager
 			this.listView.FullRowSelect = true;
 			this.listView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
 			this.listView.Location = new System.Drawing.Point(-1, -1);
+			this.listView.MultiSelect = false;
 			this.listView.Size = new System.Drawing.Size(178, 182);
 			this.listView.SmallImageList = this.imageList;
 			this.listView.View = System.Windows.Forms.View.Details;
