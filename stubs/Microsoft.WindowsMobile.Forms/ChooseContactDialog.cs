@@ -1,0 +1,114 @@
+// Stand-in for the phone's contact picker (Microsoft.WindowsMobile.Forms.ChooseContactDialog):
+// lists the contacts of the Pocket Outlook store that have the required properties; unless
+// HideNew, a new contact can be entered there, and it is stored and chosen.
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.WindowsMobile.PocketOutlook;
+
+namespace Microsoft.WindowsMobile.Forms
+{
+    public class ChooseContactDialog
+    {
+        public bool HideNew { get; set; }
+        public ContactProperty[] RequiredProperties { get; set; }
+        public string Title { get; set; }
+        public Contact SelectedContact { get; private set; }
+        public string SelectedContactName { get { return SelectedContact == null ? null : SelectedContact.FileAs; } }
+
+        /// <summary>OK once a contact is chosen; Cancel (and nothing chosen) otherwise.</summary>
+        public DialogResult ShowDialog()
+        {
+            ContactCollection all;
+            using (var session = new OutlookSession())
+                all = session.Contacts.Items;
+            var required = RequiredProperties ?? new ContactProperty[0];
+            Contact[] shown = all.Where(c => required.All(p => c.Properties[p].ToString().Length > 0)).ToArray();
+            using (var chooser = new ContactChooser(Title ?? "Выбор контакта", shown, !HideNew))
+            {
+                DialogResult result = chooser.ShowDialog();
+                SelectedContact = result == DialogResult.OK ? chooser.Chosen : null;
+                return SelectedContact == null ? DialogResult.Cancel : DialogResult.OK;
+            }
+        }
+    }
+
+    internal class ContactChooser : Form
+    {
+        internal ListBox list;
+        internal Contact created;
+
+        public ContactChooser(string title, Contact[] contacts, bool canCreate)
+        {
+            Text = title;
+            ClientSize = new Size(240, 268);
+            MinimizeBox = false;
+            Controls.Add(new Label { Text = title, Location = new Point(4, 4), Size = new Size(232, 20), Font = new Font(Font, FontStyle.Bold) });
+            list = new ListBox { Location = new Point(4, 28), Size = new Size(232, 200) };
+            list.Items.AddRange(contacts);
+            if (contacts.Length > 0)
+                list.SelectedIndex = 0;
+            var ok = new Button { Text = "OK", Location = new Point(4, 236), Size = new Size(72, 26), DialogResult = DialogResult.OK };
+            var cancel = new Button { Text = "Отмена", Location = new Point(84, 236), Size = new Size(72, 26), DialogResult = DialogResult.Cancel };
+            var create = new Button { Text = "Новый", Location = new Point(164, 236), Size = new Size(72, 26), Visible = canCreate };
+            create.Click += delegate
+            {
+                using (var form = new NewContactForm())
+                    if (form.ShowDialog() == DialogResult.OK)
+                    {
+                        created = form.Contact;
+                        using (var session = new OutlookSession())
+                            session.Contacts.Items.Add(created);
+                        DialogResult = DialogResult.OK;
+                    }
+            };
+            list.DoubleClick += delegate { if (list.SelectedItem != null) DialogResult = DialogResult.OK; };
+            Controls.AddRange(new Control[] { list, ok, cancel, create });
+            AcceptButton = ok;
+            CancelButton = cancel;
+        }
+
+        internal Contact Chosen { get { return created ?? list.SelectedItem as Contact; } }
+    }
+
+    /// <summary>A new contact's name, mobile number and e-mail address.</summary>
+    internal class NewContactForm : Form
+    {
+        internal TextBox first, last, mobile, email;
+
+        public NewContactForm()
+        {
+            Text = "Новый контакт";
+            ClientSize = new Size(240, 200);
+            MinimizeBox = false;
+            first = Field("Имя", 0);
+            last = Field("Фамилия", 1);
+            mobile = Field("Мобильный", 2);
+            email = Field("Эл. почта", 3);
+            var ok = new Button { Text = "OK", Location = new Point(40, 166), Size = new Size(72, 26), DialogResult = DialogResult.OK };
+            var cancel = new Button { Text = "Отмена", Location = new Point(128, 166), Size = new Size(72, 26), DialogResult = DialogResult.Cancel };
+            Controls.AddRange(new Control[] { ok, cancel });
+            AcceptButton = ok;
+            CancelButton = cancel;
+        }
+
+        TextBox Field(string label, int row)
+        {
+            Controls.Add(new Label { Text = label, Location = new Point(4, 8 + row * 36), Size = new Size(84, 24) });
+            var box = new TextBox { Location = new Point(92, 6 + row * 36), Size = new Size(144, 24) };
+            Controls.Add(box);
+            return box;
+        }
+
+        internal Contact Contact
+        {
+            get
+            {
+                return new Contact { FirstName = Value(first), LastName = Value(last), MobileTelephoneNumber = Value(mobile), Email1Address = Value(email) };
+            }
+        }
+
+        static string Value(TextBox box) { return box.Text.Length == 0 ? null : box.Text; }
+    }
+}

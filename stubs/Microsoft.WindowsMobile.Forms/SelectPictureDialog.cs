@@ -1,0 +1,71 @@
+// Stand-in for the phone's picture picker (Microsoft.WindowsMobile.Forms.SelectPictureDialog):
+// lists the pictures of InitialDirectory that match Filter, shows the selected one, and
+// gives back its path in the device's form (\Windows\x.jpg).
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+namespace Microsoft.WindowsMobile.Forms
+{
+    public class SelectPictureDialog
+    {
+        /// <summary>"Description|*.BMP;*.JPG"; unset: the usual picture files.</summary>
+        public string Filter { get; set; }
+        /// <summary>A device folder; unset: \My Documents\My Pictures.</summary>
+        public string InitialDirectory { get; set; }
+        public string Title { get; set; }
+        public string FileName { get; private set; } = string.Empty;
+
+        public DialogResult ShowDialog()
+        {
+            string folder = (InitialDirectory ?? @"\My Documents\My Pictures").Replace('/', '\\').TrimEnd('\\');
+            string[] patterns = (Filter ?? "|*.jpg;*.jpeg;*.bmp;*.gif;*.png").Split('|').ElementAtOrDefault(1)?.Split(';') ?? new[] { "*" };
+            var match = new Regex("^(" + string.Join("|", patterns.Select(p => Regex.Escape(p.Trim()).Replace("\\*", ".*").Replace("\\?", "."))) + ")$",
+                RegexOptions.IgnoreCase);
+            string local = folder.Replace('\\', '/');
+            string[] names = Directory.Exists(local)
+                ? Directory.GetFiles(local).Select(Path.GetFileName).Where(n => match.IsMatch(n)).OrderBy(n => n, StringComparer.OrdinalIgnoreCase).ToArray()
+                : new string[0];
+            using (var picker = new PicturePicker(Title ?? "Выбор рисунка", local, names))
+            {
+                if (picker.ShowDialog() != DialogResult.OK || picker.list.SelectedItem == null)
+                    return DialogResult.Cancel;
+                FileName = folder + "\\" + picker.list.SelectedItem;
+                return DialogResult.OK;
+            }
+        }
+    }
+
+    internal class PicturePicker : Form
+    {
+        internal ListBox list;
+        PictureBox preview;
+
+        public PicturePicker(string title, string folder, string[] names)
+        {
+            Text = title;
+            ClientSize = new Size(240, 268);
+            MinimizeBox = false;
+            Controls.Add(new Label { Text = title, Location = new Point(4, 4), Size = new Size(232, 20), Font = new Font(Font, FontStyle.Bold) });
+            list = new ListBox { Location = new Point(4, 28), Size = new Size(232, 96) };
+            preview = new PictureBox { Location = new Point(4, 128), Size = new Size(232, 100), SizeMode = PictureBoxSizeMode.Zoom };
+            list.SelectedIndexChanged += delegate
+            {
+                try { preview.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(Path.Combine(folder, (string)list.SelectedItem)))); }
+                catch (ArgumentException) { preview.Image = null; }
+            };
+            list.Items.AddRange(names);
+            if (names.Length > 0)
+                list.SelectedIndex = 0;
+            var ok = new Button { Text = "OK", Location = new Point(40, 236), Size = new Size(72, 26), DialogResult = DialogResult.OK };
+            var cancel = new Button { Text = "Отмена", Location = new Point(128, 236), Size = new Size(72, 26), DialogResult = DialogResult.Cancel };
+            list.DoubleClick += delegate { if (list.SelectedItem != null) DialogResult = DialogResult.OK; };
+            Controls.AddRange(new Control[] { list, preview, ok, cancel });
+            AcceptButton = ok;
+            CancelButton = cancel;
+        }
+    }
+}
