@@ -540,6 +540,7 @@ namespace FileManager
 	public class ShellExecute
 	{
 		// ShellExecuteEx Data Structure
+		[StructLayout(LayoutKind.Sequential)]
 		private class SHELLEXECUTEEX
 		{
 			/// <summary>
