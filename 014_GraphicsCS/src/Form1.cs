@@ -51,6 +51,7 @@ namespace Graphics_CS
 			this.menuItemExit.Text = "Выход";
 			this.menuItemSave.Text = "Сохранить...";
 
+			this.menuItemExit.Click += new System.EventHandler(this.menuItemExit_Click);
 			this.menuItemSave.Click += new System.EventHandler(this.menuItemSave_Click);
 			this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
@@ -151,6 +152,11 @@ namespace Graphics_CS
             Bitmap bm = new Bitmap("\\Windows\\msn.bmp");
             // The system picture is re-encoded as JPEG at a fixed path.
             bm.Save("\\My documents\\msn.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+        }
+
+        private void menuItemExit_Click(object sender, EventArgs e)
+        {
+            this.Close();
         }
 	}
 }
