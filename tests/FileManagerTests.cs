@@ -169,6 +169,15 @@ namespace Tests
         }
 
         [Fact]
+        public void OpenFile_GoesToTheDeviceShell()
+        {
+            string log = (Environment.GetEnvironmentVariable("DEVICE_DIR") ?? "/var/tmp/wm-device") + "/device.log";
+            int before = File.ReadAllLines(log).Length;
+            Open("A.txt");
+            Assert.Contains("shell: open " + Dir + "A.txt", File.ReadAllLines(log).Skip(before));
+        }
+
+        [Fact]
         public void LeftRight_PageKeepingTheRowOffset()
         {
             for (int i = 0; i < 30; i++) File.WriteAllText(Dir + "f" + i.ToString("00") + ".txt", "");
