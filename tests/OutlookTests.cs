@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Microsoft.WindowsMobile.PocketOutlook;
 using Xunit;
 
@@ -16,6 +17,14 @@ namespace Tests
 
         static ContactCollection Contacts { get { return new OutlookSession().Contacts.Items; } }
         static AppointmentCollection Appointments { get { return new OutlookSession().Appointments.Items; } }
+
+        /// <summary>The outbox's messages, each as its named values.</summary>
+        static ILookup<string, string>[] Outbox()
+        {
+            if (!File.Exists(Store)) return new ILookup<string, string>[0];
+            return XDocument.Load(Store).Root.Elements("item").Where(i => (string)i.Attribute("folder") == "Outbox")
+                .Select(i => i.Elements("v").ToLookup(v => (string)v.Attribute("name"), v => v.Value)).ToArray();
+        }
 
         static void Click(Form f, string name)
         {
@@ -129,6 +138,46 @@ namespace Tests
             Ui.Modal(() => Click(form, "butSelectPicture"), Pick("tile.bmp"));
             Assert.Equal("Выбранный файл: \\Windows\\tile.bmp", label.Text);
             Assert.Same(jpg, box.Image);
+            form.Close();
+        }
+
+        [Fact]
+        public void EmailToChosenContactWithAttachment()
+        {
+            new OutlookSession().Contacts.Items.Add(new Contact { FirstName = "Иван", LastName = "Петров", Email1Address = "ivan@example.org" });
+            var form = Ui.Show(new SendEmail_CS.Form1());
+            var key = Ui.Get<MenuItem>(form, "menuSoftKey1");
+            var box = Ui.Get<TextBox>(form, "txtContact");
+            Ui.Modal(() => key.PerformClick(), Pick(null));
+            Assert.Equal(new[] { "", "Контакты" }, new[] { box.Text, key.Text });
+            Ui.Modal(() => key.PerformClick(), Pick("Петров, Иван"));
+            Assert.Equal(new[] { "Петров, Иван", "Послать" }, new[] { box.Text, key.Text });
+            Click(form, "mnuClear");
+            Assert.Equal(new[] { "", "Контакты" }, new[] { box.Text, key.Text });
+            Assert.Empty(Outbox());
+
+            Ui.Modal(() => key.PerformClick(), Pick("Петров, Иван"));
+            key.PerformClick();
+            Assert.Equal(new[] { "", "Контакты" }, new[] { box.Text, key.Text });
+            var mail = Outbox().Single();
+            Assert.Equal("E-mail ActiveSync ivan@example.org Поздравление Поздравляю с Днем Варенья! \\My Documents\\My Pictures\\Flower.jpg",
+                string.Join(" ", new[] { "Type", "Account", "To", "Subject", "BodyText", "Attachment" }.Select(n => mail[n].Single())));
+            Assert.Equal(File.ReadAllBytes("/My Documents/My Pictures/Flower.jpg"), Convert.FromBase64String(mail["AttachmentContent"].Single()));
+            Click(form, "menuExit");
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void SmsToChosenContactsMobileAndTo456()
+        {
+            new OutlookSession().Contacts.Items.Add(new Contact { FirstName = "Иван", MobileTelephoneNumber = "+79161234567" });
+            var form = Ui.Show(new SendSMS_CS.Form1());
+            Ui.Modal(() => Click(form, "butSendSMS"), Pick(null));
+            Assert.Empty(Outbox());
+            Ui.Modal(() => Click(form, "butSendSMS"), Pick("Иван"));
+            Click(form, "butSendSMS2");
+            Assert.Equal(new[] { "SMS +79161234567 Купи хлеба. Жена True", "SMS 456 Call me False" },
+                Outbox().Select(m => string.Join(" ", new[] { "Type", "To", "Body", "RequestDeliveryReport" }.Select(n => m[n].Single()))));
             form.Close();
         }
     }

@@ -44,6 +44,8 @@ namespace Microsoft.WindowsMobile.Forms
             Text = title;
             ClientSize = new Size(240, 268);
             MinimizeBox = false;
+            StartPosition = FormStartPosition.Manual;
+            Location = Application.OpenForms.Count == 0 ? Point.Empty : Application.OpenForms[Application.OpenForms.Count - 1].Location;
             Controls.Add(new Label { Text = title, Location = new Point(4, 4), Size = new Size(232, 20), Font = new Font(Font, FontStyle.Bold) });
             list = new ListBox { Location = new Point(4, 28), Size = new Size(232, 200) };
             list.Items.AddRange(contacts);
@@ -80,8 +82,10 @@ namespace Microsoft.WindowsMobile.Forms
         public NewContactForm()
         {
             Text = "Новый контакт";
-            ClientSize = new Size(240, 200);
+            ClientSize = new Size(240, 268);
             MinimizeBox = false;
+            StartPosition = FormStartPosition.Manual;
+            Location = Application.OpenForms.Count == 0 ? Point.Empty : Application.OpenForms[Application.OpenForms.Count - 1].Location;
             first = Field("Имя", 0);
             last = Field("Фамилия", 1);
             mobile = Field("Мобильный", 2);

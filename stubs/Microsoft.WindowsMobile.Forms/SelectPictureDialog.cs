@@ -49,6 +49,8 @@ namespace Microsoft.WindowsMobile.Forms
             Text = title;
             ClientSize = new Size(240, 268);
             MinimizeBox = false;
+            StartPosition = FormStartPosition.Manual;
+            Location = Application.OpenForms.Count == 0 ? Point.Empty : Application.OpenForms[Application.OpenForms.Count - 1].Location;
             Controls.Add(new Label { Text = title, Location = new Point(4, 4), Size = new Size(232, 20), Font = new Font(Font, FontStyle.Bold) });
             list = new ListBox { Location = new Point(4, 28), Size = new Size(232, 96) };
             preview = new PictureBox { Location = new Point(4, 128), Size = new Size(232, 100), SizeMode = PictureBoxSizeMode.Zoom };

@@ -126,6 +126,8 @@ namespace Microsoft.WindowsMobile.PocketOutlook
             Text = c.FileAs;
             ClientSize = new Size(240, 268);
             MinimizeBox = false;
+            StartPosition = FormStartPosition.Manual;
+            Location = Application.OpenForms.Count == 0 ? Point.Empty : Application.OpenForms[Application.OpenForms.Count - 1].Location;
             picture = new PictureBox { Location = new Point(4, 4), Size = new Size(64, 64), SizeMode = PictureBoxSizeMode.Zoom, Image = c.Picture };
             var name = new Label { Text = c.FileAs, Location = new Point(72, 4), Size = new Size(164, 64), Font = new Font(Font, FontStyle.Bold) };
             fields = new TextBox { Location = new Point(4, 72), Size = new Size(232, 160), Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical };
