@@ -79,6 +79,9 @@ int SendMessage(void *hWnd, unsigned int msg, int wParam, intptr_t lParam)
         return 0;
     }
     int result = *(int *)p_mono_object_unbox(answer);
-    device_log("SendMessage(%p, 0x%X, %d) = %d", hWnd, msg, wParam, result);
+    if (msg == 0x14C) /* CB_FINDSTRING: lParam is the text searched for */
+        device_log("SendMessage(%p, 0x%X, %d, \"%s\") = %d", hWnd, msg, wParam, (const char *)lParam, result);
+    else
+        device_log("SendMessage(%p, 0x%X, %d) = %d", hWnd, msg, wParam, result);
     return result;
 }
