@@ -9,31 +9,18 @@ namespace Tests
     /// <summary>The parts on the device's system library: 007, 016, 017, 020, 027, 028, 030, 031.</summary>
     public class DeviceTests
     {
-        static readonly string Dir = Environment.GetEnvironmentVariable("DEVICE_DIR") ?? "/var/tmp/wm-device";
+        static readonly string Dir = Ui.DeviceDir;
 
         static string State(string name) => File.ReadAllText(Path.Combine(Dir, name)).Trim();
-
-        /// <summary>Runs the action; returns the device log lines written meanwhile.</summary>
-        static string[] Logged(Action action)
-        {
-            string log = Path.Combine(Dir, "device.log");
-            int before = File.Exists(log) ? File.ReadAllLines(log).Length : 0;
-            action();
-            return File.ReadAllLines(log).Skip(before).ToArray();
-        }
-
-        /// <summary>Clicks the form's buttons in turn; returns the device log lines written meanwhile.</summary>
-        static string[] Click(Form form, params string[] buttons) =>
-            Logged(() => Array.ForEach(buttons, b => Ui.Get<Button>(form, b).PerformClick()));
 
         [Fact]
         public void CreateShortcut_WritesAndReadsTarget()
         {
             var form = Ui.Show(new CreateShortcut_CS.Form1());
             File.Delete("/My Documents/shortcut.lnk");
-            Click(form, "butCreateShortcut");
+            Ui.Click(form, "butCreateShortcut");
             Assert.Equal("17#\\Windows\\calc.exe\n", File.ReadAllText("/My Documents/shortcut.lnk"));
-            Assert.Equal(new[] { "\\Windows\\calc.exe" }, Ui.Modal(() => Click(form, "butGetShortcutPath")));
+            Assert.Equal(new[] { "\\Windows\\calc.exe" }, Ui.Modal(() => Ui.Click(form, "butGetShortcutPath")));
             form.Close();
         }
 
@@ -41,7 +28,7 @@ namespace Tests
         public void Memory_ShowsMeminfoClamped()
         {
             var form = Ui.Show(new MemoryDemo.Form1());
-            string text = Ui.Modal(() => Click(form, "butMemory")).Single();
+            string text = Ui.Modal(() => Ui.Click(form, "butMemory")).Single();
             long total = long.Parse(File.ReadAllLines("/proc/meminfo")[0].Split(' ').Where(s => s != "").ElementAt(1)) * 1024;
             Assert.Contains("Общий объем физической памяти: " + Math.Min(total, uint.MaxValue) + "\n", text);
             form.Close();
@@ -51,7 +38,7 @@ namespace Tests
         public void MultilineButton_GainsStyleOnLoad()
         {
             var form = new MultilineButton_CS.Form1();
-            var log = Logged(() => Ui.Show(form));
+            var log = Ui.Logged(() => Ui.Show(form));
             IntPtr hwnd = Ui.Get<Button>(form, "butMultiline").Handle;
             string set = log.Single(l => l.StartsWith("SetWindowLong(0x" + hwnd.ToString("x") + ", -16, "));
             uint style = Convert.ToUInt32(set.Substring(set.IndexOf(", 0x") + 4, 8), 16), old = Convert.ToUInt32(set.Substring(set.Length - 8), 16);
@@ -64,9 +51,9 @@ namespace Tests
         public void PowerState_ScreenOffAndOn()
         {
             var form = Ui.Show(new PowerState.Form1());
-            Assert.Contains("SetSystemPowerState((null), 0x100000, 0x1) = 0 power state idle", Click(form, "butTurnOff"));
+            Assert.Contains("SetSystemPowerState((null), 0x100000, 0x1) = 0 power state idle", Ui.Click(form, "butTurnOff"));
             Assert.Equal("idle", State("power"));
-            Click(form, "butTurnOn");
+            Ui.Click(form, "butTurnOn");
             Assert.Equal("on", State("power"));
             form.Close();
         }
@@ -75,9 +62,9 @@ namespace Tests
         public void Sip_ShowAndHide()
         {
             var form = Ui.Show(new SIPAPIDemo.Form1());
-            Click(form, "butShowSIP");
+            Ui.Click(form, "butShowSIP");
             Assert.Equal("shown", State("sip"));
-            Click(form, "butHideSIM");
+            Ui.Click(form, "butHideSIM");
             Assert.Equal("hidden", State("sip"));
             form.Close();
         }
@@ -86,9 +73,9 @@ namespace Tests
         public void SoftReset_IdleRequestAndHardReset()
         {
             var form = Ui.Show(new SoftReset_CS.Form1());
-            Assert.Equal(new[] { "SetSystemPowerState((null), 0x100000, 0x0) = 0 power state idle" }, Click(form, "butSoftReset"));
+            Assert.Equal(new[] { "SetSystemPowerState((null), 0x100000, 0x0) = 0 power state idle" }, Ui.Click(form, "butSoftReset"));
             Assert.Equal(new[] { "SetCleanRebootFlag(): clean boot flag set", "KernelIoControl(0x0101003c) = 1 IOCTL_HAL_REBOOT",
-                "KernelIoControl: hard (clean boot) reset requested" }, Click(form, "butHardReset"));
+                "KernelIoControl: hard (clean boot) reset requested" }, Ui.Click(form, "butHardReset"));
             Assert.Equal("hard", State("reboot"));
             form.Close();
         }
@@ -103,8 +90,8 @@ namespace Tests
             var form = Ui.Show(new SystemTime_CS.Form1());
             try
             {
-                Assert.Equal(new[] { "Текущее время: 23:40" }, Ui.Modal(() => Click(form, "butGetTime")));
-                var log = Logged(() => Assert.Equal(new[] { "Новое время: 0:40" }, Ui.Modal(() => Click(form, "butSetTime"))));
+                Assert.Equal(new[] { "Текущее время: 23:40" }, Ui.Modal(() => Ui.Click(form, "butGetTime")));
+                var log = Ui.Logged(() => Assert.Equal(new[] { "Новое время: 0:40" }, Ui.Modal(() => Ui.Click(form, "butSetTime"))));
                 Assert.Matches(@"^SetSystemTime\(2027-01-01 00:40:00\.\d{3} UTC\) = 1$", log.Last());
                 Assert.InRange(long.Parse(State("clock.offset")) - offset, 3600000 - 5000, 3600000);
             }
@@ -115,12 +102,12 @@ namespace Tests
         public void Taskbar_HideShowDisableEnable()
         {
             var form = Ui.Show(new Taskbar_CS.Form1());
-            var log = Click(form, "butHideTaskbar", "butShowTaskbar", "butDisableTaskbar", "butEnableTaskbar");
+            var log = Ui.Click(form, "butHideTaskbar", "butShowTaskbar", "butDisableTaskbar", "butEnableTaskbar");
             Assert.Equal(new[] { "hidden", "shown", "disabled", "enabled" }, log.Where(l => !l.StartsWith("FindWindow")).Select(l => l.Split(' ').Last()));
             Assert.All(log.Where(l => l.StartsWith("FindWindow")), l => Assert.EndsWith("= 0x60000001", l));
-            Click(form, "butDisableTaskbar");
+            Ui.Click(form, "butDisableTaskbar");
             Assert.Contains("0 60000001 18000000", File.ReadAllLines(Path.Combine(Dir, "windows")));
-            Click(form, "butEnableTaskbar");
+            Ui.Click(form, "butEnableTaskbar");
             form.Close();
         }
     }

@@ -171,10 +171,7 @@ namespace Tests
         [Fact]
         public void OpenFile_GoesToTheDeviceShell()
         {
-            string log = (Environment.GetEnvironmentVariable("DEVICE_DIR") ?? "/var/tmp/wm-device") + "/device.log";
-            int before = File.ReadAllLines(log).Length;
-            Open("A.txt");
-            Assert.Contains("shell: open " + Dir + "A.txt", File.ReadAllLines(log).Skip(before));
+            Assert.Contains("shell: open " + Dir + "A.txt", Ui.Logged(() => Open("A.txt")));
         }
 
         [Fact]

@@ -9,7 +9,7 @@ namespace Tests
     /// <summary>The parts on the device's forms library and window messages: 003, 004, 008, 013, 015.</summary>
     public class FormsTests
     {
-        static readonly string Dir = Environment.GetEnvironmentVariable("DEVICE_DIR") ?? "/var/tmp/wm-device";
+        static readonly string Dir = Ui.DeviceDir;
 
         [Fact]
         public void Controls_TimeAndCapitalAtCaret()
@@ -133,11 +133,10 @@ namespace Tests
             };
             Assert.Equal(3, count("один\r\nдва\r\nтри"));
             Assert.Equal(1, count(""));
-            string log = Path.Combine(Dir, "device.log");
-            int before = File.ReadAllLines(log).Length;
-            int wrapped = count(string.Join(" ", Enumerable.Repeat("слово", 40)));
+            int wrapped = 0;
+            string line = Ui.Logged(() => wrapped = count(string.Join(" ", Enumerable.Repeat("слово", 40)))).Single();
             Assert.InRange(wrapped, 5, 15);
-            Assert.Equal($"SendMessage(0x{box.Handle.ToString("x")}, 0xBA, 0) = {wrapped}", File.ReadAllLines(log).Skip(before).Single());
+            Assert.Equal($"SendMessage(0x{box.Handle.ToString("x")}, 0xBA, 0) = {wrapped}", line);
             form.Close();
         }
 

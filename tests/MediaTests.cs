@@ -12,25 +12,16 @@ namespace Tests
     /// <summary>Pictures, sounds and device programs: 014, 019, 021 and 002's open.</summary>
     public class MediaTests
     {
-        static readonly string Log = (Environment.GetEnvironmentVariable("DEVICE_DIR") ?? "/var/tmp/wm-device") + "/device.log";
         const string Mp3 = "/Storage Card/dudachi.mp3";
-
-        /// <summary>Runs the action; returns the device log lines written meanwhile.</summary>
-        static string[] Logged(Action action)
-        {
-            int before = File.ReadAllLines(Log).Length;
-            action();
-            return File.ReadAllLines(Log).Skip(before).ToArray();
-        }
 
         /// <summary>Runs the action, then waits for a device log line (from another process) that starts so.</summary>
         static string Await(Action action, string start)
         {
-            int before = File.ReadAllLines(Log).Length;
+            int before = Ui.LogLines().Length;
             action();
             for (int i = 0; i < 300; i++, Thread.Sleep(100))
             {
-                string line = File.ReadAllLines(Log).Skip(before).FirstOrDefault(l => l.StartsWith(start));
+                string line = Ui.LogLines().Skip(before).FirstOrDefault(l => l.StartsWith(start));
                 if (line != null)
                     return line;
             }
@@ -44,9 +35,6 @@ namespace Tests
             Process.GetProcessById(int.Parse(line.Substring(open, close - open))).Kill();
             return line.Substring(close + 3);
         }
-
-        static string[] Click(Form form, params string[] buttons) =>
-            Logged(() => Array.ForEach(buttons, b => Ui.Get<Button>(form, b).PerformClick()));
 
         [Fact]
         public void Graphics_DrawsSavesAndExits()
@@ -71,7 +59,7 @@ namespace Tests
         public void PlaySound_ResourceAndFile()
         {
             var form = Ui.Show(new PlaySound_CS.Form1());
-            var log = Click(form, "butResource", "butFile");
+            var log = Ui.Click(form, "butResource", "butFile");
             Assert.Matches(@"^SndPlaySync /tmp/\S+: WAV, 0\.10 s played$", log[0]); // the embedded chimes.wav
             Assert.False(File.Exists(log[0].Split(' ')[1].TrimEnd(':')));
             Assert.Equal("SndPlaySync Windows\\alarm3.wav: WAV, 0.10 s played", log[1]);
@@ -82,9 +70,9 @@ namespace Tests
         public void PlaySound_Mp3StartAndStop()
         {
             var form = Ui.Show(new PlaySound_CS.Form1());
-            Assert.Equal(new[] { "SndPlaySync \\Storage Card\\dudachi.mp3: MP3, 1.01 s played" }, Click(form, "butMP3Play"));
+            Assert.Equal(new[] { "SndPlaySync \\Storage Card\\dudachi.mp3: MP3, 1.01 s played" }, Ui.Click(form, "butMP3Play"));
             Assert.Equal(new[] { "SndOpen \\Storage Card\\dudachi.mp3: MP3, 1.01 s", "SndPlayAsync \\Storage Card\\dudachi.mp3: playing",
-                "SndClose \\Storage Card\\dudachi.mp3", "SndStop \\Storage Card\\dudachi.mp3: stopped" }, Click(form, "butStart", "butStop"));
+                "SndClose \\Storage Card\\dudachi.mp3", "SndStop \\Storage Card\\dudachi.mp3: stopped" }, Ui.Click(form, "butStart", "butStop"));
             form.Close();
         }
 
@@ -95,9 +83,9 @@ namespace Tests
             File.Move(Mp3, Mp3 + ".away");
             try
             {
-                Assert.Empty(Click(form, "butMP3Play"));
+                Assert.Empty(Ui.Click(form, "butMP3Play"));
                 Assert.Equal(new[] { "SndOpen \\Storage Card\\dudachi.mp3: missing", "SndPlayAsync: no sound open",
-                    "SndClose: no sound open", "SndStop: nothing playing" }, Click(form, "butStart", "butStop"));
+                    "SndClose: no sound open", "SndStop: nothing playing" }, Ui.Click(form, "butStart", "butStop"));
             }
             finally { File.Move(Mp3 + ".away", Mp3); }
             form.Close();

@@ -11,7 +11,7 @@ namespace Tests
     /// <summary>The Pocket Outlook store and the pickers: 001, 006, 024, 025, 026.</summary>
     public class OutlookTests
     {
-        static readonly string Store = Path.Combine(Environment.GetEnvironmentVariable("DEVICE_DIR") ?? "/var/tmp/wm-device", "pim.xml");
+        static readonly string Store = Path.Combine(Ui.DeviceDir, "pim.xml");
 
         public OutlookTests() { File.Delete(Store); }
 

@@ -14,7 +14,7 @@ namespace Tests
     /// <summary>005 and 029 on the device state (state.txt); each test puts the state back.</summary>
     public class StatusTests : IDisposable
     {
-        static readonly string StateFile = Path.Combine(Environment.GetEnvironmentVariable("DEVICE_DIR") ?? "/var/tmp/wm-device", "state.txt");
+        static readonly string StateFile = Path.Combine(Ui.DeviceDir, "state.txt");
         readonly string saved = File.ReadAllText(StateFile);
 
         public void Dispose() => File.WriteAllText(StateFile, saved);

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -13,6 +15,30 @@ namespace Tests
     public static class Ui
     {
         const BindingFlags Member = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        /// <summary>The runtime device folder, found as the stand-ins find it.</summary>
+        public static readonly string DeviceDir = Environment.GetEnvironmentVariable("DEVICE_DIR") ?? "/var/tmp/wm-device";
+
+        /// <summary>The device log's lines (none before the first device call).</summary>
+        public static string[] LogLines()
+        {
+            string log = Path.Combine(DeviceDir, "device.log");
+            return File.Exists(log) ? File.ReadAllLines(log) : new string[0];
+        }
+
+        /// <summary>Runs the action; returns the device log lines written meanwhile.</summary>
+        public static string[] Logged(Action action)
+        {
+            int before = LogLines().Length;
+            action();
+            return LogLines().Skip(before).ToArray();
+        }
+
+        /// <summary>Clicks the form's buttons in turn; returns the device log lines written meanwhile.</summary>
+        public static string[] Click(Form form, params string[] buttons)
+        {
+            return Logged(() => Array.ForEach(buttons, b => Get<Button>(form, b).PerformClick()));
+        }
 
         /// <summary>
         /// Runs the action; each modal dialog it opens is handed to answer (with the text of

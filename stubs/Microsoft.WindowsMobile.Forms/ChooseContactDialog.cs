@@ -34,19 +34,14 @@ namespace Microsoft.WindowsMobile.Forms
         }
     }
 
-    internal class ContactChooser : Form
+    internal class ContactChooser : PickerForm
     {
         internal ListBox list;
         internal Contact created;
 
         public ContactChooser(string title, Contact[] contacts, bool canCreate)
+            : base(title)
         {
-            Text = title;
-            ClientSize = new Size(240, 268);
-            MinimizeBox = false;
-            StartPosition = FormStartPosition.Manual;
-            Location = Application.OpenForms.Count == 0 ? Point.Empty : Application.OpenForms[Application.OpenForms.Count - 1].Location;
-            Controls.Add(new Label { Text = title, Location = new Point(4, 4), Size = new Size(232, 20), Font = new Font(Font, FontStyle.Bold) });
             list = new ListBox { Location = new Point(4, 28), Size = new Size(232, 200) };
             list.Items.AddRange(contacts);
             if (contacts.Length > 0)
@@ -75,23 +70,19 @@ namespace Microsoft.WindowsMobile.Forms
     }
 
     /// <summary>A new contact's name, mobile number and e-mail address.</summary>
-    internal class NewContactForm : Form
+    internal class NewContactForm : PickerForm
     {
         internal TextBox first, last, mobile, email;
 
         public NewContactForm()
+            : base("Новый контакт")
         {
-            Text = "Новый контакт";
-            ClientSize = new Size(240, 268);
-            MinimizeBox = false;
-            StartPosition = FormStartPosition.Manual;
-            Location = Application.OpenForms.Count == 0 ? Point.Empty : Application.OpenForms[Application.OpenForms.Count - 1].Location;
             first = Field("Имя", 0);
             last = Field("Фамилия", 1);
             mobile = Field("Мобильный", 2);
             email = Field("Эл. почта", 3);
-            var ok = new Button { Text = "OK", Location = new Point(40, 166), Size = new Size(72, 26), DialogResult = DialogResult.OK };
-            var cancel = new Button { Text = "Отмена", Location = new Point(128, 166), Size = new Size(72, 26), DialogResult = DialogResult.Cancel };
+            var ok = new Button { Text = "OK", Location = new Point(40, 190), Size = new Size(72, 26), DialogResult = DialogResult.OK };
+            var cancel = new Button { Text = "Отмена", Location = new Point(128, 190), Size = new Size(72, 26), DialogResult = DialogResult.Cancel };
             Controls.AddRange(new Control[] { ok, cancel });
             AcceptButton = ok;
             CancelButton = cancel;
@@ -99,8 +90,8 @@ namespace Microsoft.WindowsMobile.Forms
 
         TextBox Field(string label, int row)
         {
-            Controls.Add(new Label { Text = label, Location = new Point(4, 8 + row * 36), Size = new Size(84, 24) });
-            var box = new TextBox { Location = new Point(92, 6 + row * 36), Size = new Size(144, 24) };
+            Controls.Add(new Label { Text = label, Location = new Point(4, 32 + row * 36), Size = new Size(84, 24) });
+            var box = new TextBox { Location = new Point(92, 30 + row * 36), Size = new Size(144, 24) };
             Controls.Add(box);
             return box;
         }

@@ -39,19 +39,14 @@ namespace Microsoft.WindowsMobile.Forms
         }
     }
 
-    internal class PicturePicker : Form
+    internal class PicturePicker : PickerForm
     {
         internal ListBox list;
         PictureBox preview;
 
         public PicturePicker(string title, string folder, string[] names)
+            : base(title)
         {
-            Text = title;
-            ClientSize = new Size(240, 268);
-            MinimizeBox = false;
-            StartPosition = FormStartPosition.Manual;
-            Location = Application.OpenForms.Count == 0 ? Point.Empty : Application.OpenForms[Application.OpenForms.Count - 1].Location;
-            Controls.Add(new Label { Text = title, Location = new Point(4, 4), Size = new Size(232, 20), Font = new Font(Font, FontStyle.Bold) });
             list = new ListBox { Location = new Point(4, 28), Size = new Size(232, 96) };
             preview = new PictureBox { Location = new Point(4, 128), Size = new Size(232, 100), SizeMode = PictureBoxSizeMode.Zoom };
             list.SelectedIndexChanged += delegate

@@ -54,7 +54,7 @@ int execve(const char *path, char *const argv[], char *const envp[])
     if (device_document(path)) {
         char opener[PATH_MAX];
         int n = 0;
-        while (argv && argv[n])
+        while (argv[n])
             n++;
         char **args = calloc(n + 2, sizeof *args);
         strcpy(opener, device_dir());
