@@ -38,7 +38,7 @@ namespace Tests
         void Open(string text)
         {
             Select(text);
-            Ui.Call(form, "listView_ItemActivate", list, EventArgs.Empty);
+            Ui.Call(list, "OnItemActivate", EventArgs.Empty);
         }
 
         void Click(string item) => Ui.Get<MenuItem>(form, item + "MenuItem").PerformClick();
@@ -75,8 +75,9 @@ namespace Tests
             Func<string, string> enabled = row =>
             {
                 Select(row);
-                Ui.Call(form, "menuMenuItem_Popup", null, EventArgs.Empty);
-                return string.Join(",", Ui.Get<MenuItem>(form, "menuMenuItem").MenuItems.Cast<MenuItem>().Where(m => m.Enabled).Select(m => m.Text));
+                var menu = Ui.Get<MenuItem>(form, "menuMenuItem");
+                Ui.Call(menu, "OnPopup", EventArgs.Empty);
+                return string.Join(",", menu.MenuItems.Cast<MenuItem>().Where(m => m.Enabled).Select(m => m.Text));
             };
             Assert.Equal("Создать папку,О программе", enabled(".."));
             Assert.Equal("Переименовать,Удалить,Создать папку,Свойства,О программе", enabled("Alpha"));
@@ -181,11 +182,11 @@ namespace Tests
             Open("Alpha");
             Open("..");
             Select("A.txt");
-            Ui.Call(form, "listView_KeyUp", list, new KeyEventArgs(Keys.Right));
+            Ui.Call(list, "OnKeyUp", new KeyEventArgs(Keys.Right));
             int top = list.TopItem.Index;
             Assert.True(top > 3);
             Assert.Equal(new[] { top + 3 }, list.SelectedIndices.Cast<int>());
-            Ui.Call(form, "listView_KeyUp", list, new KeyEventArgs(Keys.Left));
+            Ui.Call(list, "OnKeyUp", new KeyEventArgs(Keys.Left));
             Assert.Equal(Math.Max(0, top - 10), list.TopItem.Index);
             Assert.Equal(new[] { list.TopItem.Index + 3 }, list.SelectedIndices.Cast<int>());
         }

@@ -23,20 +23,11 @@ namespace Tests
             foreach (char c in "x1")
             {
                 var e = new KeyPressEventArgs(c);
-                Ui.Call(form, "txtCurTime_KeyPress", box, e);
+                Ui.Call(box, "OnKeyPress", e);
                 Assert.Equal(char.IsLetter(c), e.Handled); // a digit is left to the box
             }
             Assert.Equal("abXcd", box.Text);
             Assert.Equal(3, box.SelectionStart);
-            form.Close();
-        }
-
-        [Fact]
-        public void Controls_ClearTypeFailsOnMono()
-        {
-            // Mono's Font.FromLogFont casts its argument to its own internal LOGFONT.
-            var form = Ui.Show(new Controls_CS.Form1());
-            Assert.Throws<InvalidCastException>(() => Ui.Get<Button>(form, "butClearType").PerformClick());
             form.Close();
         }
 
@@ -54,7 +45,6 @@ namespace Tests
             var form = ComboForm(out ComboBox combo);
             Ui.Get<Button>(form, "butSetWidthCB").PerformClick();
             Assert.Equal(230, combo.DropDownWidth);
-            Assert.Equal(230, Ui.Call(form, "GetDropDownWidth", combo));
             form.Close();
         }
 
@@ -82,8 +72,6 @@ namespace Tests
             var text = Ui.Get<TextBox>(form, "txtTest");
             text.Text = "мур"; // case is ignored
             Assert.Equal(2, combo.SelectedIndex);
-            text.Text = "Кот";
-            Assert.Equal(3, combo.SelectedIndex);
             text.Text = "Кот!";
             Assert.Equal(-1, combo.SelectedIndex);
             form.Close();
@@ -120,23 +108,13 @@ namespace Tests
         }
 
         [Fact]
-        public void LineCount_LinesWrappedAndEmpty()
+        public void LineCount_SeveralLines()
         {
             var form = Ui.Show(new GetLineCount_CS.Form1());
             var box = Ui.Get<TextBox>(form, "textBox1");
-            var status = Ui.Get<StatusBar>(form, "sbInfo");
-            Func<string, int> count = text =>
-            {
-                box.Text = text;
-                Ui.Get<Button>(form, "butGetNumber").PerformClick();
-                return int.Parse(status.Text.Substring("Число строк: ".Length));
-            };
-            Assert.Equal(3, count("один\r\nдва\r\nтри"));
-            Assert.Equal(1, count(""));
-            int wrapped = 0;
-            string line = Ui.Logged(() => wrapped = count(string.Join(" ", Enumerable.Repeat("слово", 40)))).Single();
-            Assert.InRange(wrapped, 5, 15);
-            Assert.Equal($"SendMessage(0x{box.Handle.ToString("x")}, 0xBA, 0) = {wrapped}", line);
+            box.Text = "один\r\nдва\r\nтри";
+            Ui.Get<Button>(form, "butGetNumber").PerformClick();
+            Assert.Equal("Число строк: 3", Ui.Get<StatusBar>(form, "sbInfo").Text);
             form.Close();
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -37,7 +38,7 @@ namespace Tests
             using (Graphics g = Graphics.FromImage(bitmap))
             {
                 g.Clear(Color.White);
-                Ui.Call(form, "Form1_Paint", form, new PaintEventArgs(g, new Rectangle(0, 0, 240, 268)));
+                Ui.Call(form, "OnPaint", new PaintEventArgs(g, new Rectangle(0, 0, 240, 268)));
                 Assert.Equal(Color.Green.ToArgb(), bitmap.GetPixel(131, 188).ToArgb());
                 Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(90, 150).ToArgb());
                 Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(150, 140).ToArgb());
@@ -50,16 +51,17 @@ namespace Tests
         public void FindStorageCards_CountsCardsAndWritesFile()
         {
             var form = Ui.Show(new FindStorageCards.Form1());
-            var found = Ui.Modal(() => Ui.Call(form, "menuFindCards_Click", form, EventArgs.Empty));
+            var found = Ui.Modal(() => Ui.Get<MenuItem>(form, "menuFindCards").PerformClick());
             Assert.Equal("Число флэш-карточек: " + (found.Count - 1), found[found.Count - 1]);
             string cwd = Environment.CurrentDirectory;
             Environment.CurrentDirectory = "/";
             try
             {
-                var written = Ui.Modal(() => Ui.Call(form, "menuWriteFile_Click", form, EventArgs.Empty));
+                var written = Ui.Modal(() => Ui.Get<MenuItem>(form, "menuWriteFile").PerformClick());
                 string file = found.Count > 1 ? found[found.Count - 2].Split(' ')[2] + "/test.txt" : "test.txt";
                 Assert.Equal(new[] { "Создан файл: " + file }, written);
                 Assert.Equal("Этот текст был записан на карточку памяти", File.ReadAllText(Path.Combine("/", file)));
+                File.Delete(Path.Combine("/", file));
             }
             finally { Environment.CurrentDirectory = cwd; }
             Ui.Get<MenuItem>(form, "menuExit").PerformClick();
@@ -79,24 +81,24 @@ namespace Tests
                     return shot.GetPixel(0, 0);
                 }
             };
-            Action<string, int, int> mouse = (handler, x, y) =>
-                Ui.Call(form, handler, form, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
-            mouse("Form1_MouseDown", 10, 10);
-            mouse("Form1_MouseMove", 100, 10);
-            mouse("Form1_MouseMove", 10, 100);
-            mouse("Form1_MouseUp", 10, 100);
+            Action<string, int, int> mouse = (raise, x, y) =>
+                Ui.Call(form, raise, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            mouse("OnMouseDown", 10, 10);
+            mouse("OnMouseMove", 100, 10);
+            mouse("OnMouseMove", 10, 100);
+            mouse("OnMouseUp", 10, 100);
             Assert.Equal(Color.LightBlue.ToArgb(), pixel(10, 50).ToArgb());
             Assert.Equal(form.BackColor.ToArgb(), pixel(50, 10).ToArgb());
 
             Ui.Get<MenuItem>(form, "mnuPaint").PerformClick();
             Ui.Get<MenuItem>(form, "mnuRedPen").PerformClick();
-            mouse("Form1_MouseDown", 150, 10);
-            mouse("Form1_MouseMove", 150, 60);
-            mouse("Form1_MouseMove", 200, 60);
+            mouse("OnMouseDown", 150, 10);
+            mouse("OnMouseMove", 150, 60);
+            mouse("OnMouseMove", 200, 60);
             Assert.Equal(Color.Red.ToArgb(), pixel(150, 30).ToArgb());
             Assert.Equal(Color.Red.ToArgb(), pixel(180, 60).ToArgb());
             Ui.Get<MenuItem>(form, "mnuGreenPen").PerformClick();
-            mouse("Form1_MouseMove", 200, 100);
+            mouse("OnMouseMove", 200, 100);
             Assert.Equal(Color.Green.ToArgb(), pixel(200, 80).ToArgb());
 
             Ui.Get<MenuItem>(form, "mnuClear").PerformClick();
@@ -142,14 +144,12 @@ namespace Tests
         }
 
         [Fact]
-        public void TreeView_NodeWithChildrenExpands()
+        public void TreeView_TheTree()
         {
             var form = Ui.Show(new TreeView_CS.Form1());
-            TreeNode parent = Ui.Get<TreeView>(form, "treeView1").Nodes[1];
-            Assert.Equal(new[] { "дочерний узел", "дочерний узел" },
-                new[] { parent.Nodes[0].Text, parent.Nodes[1].Text });
-            parent.Expand();
-            Assert.True(parent.IsExpanded && parent.Nodes[0].IsVisible);
+            var nodes = Ui.Get<TreeView>(form, "treeView1").Nodes;
+            Assert.Equal(new[] { "Главное дерево", "Узел с дочерними узлами", "Просто узел" }, nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(new[] { "дочерний узел", "дочерний узел" }, nodes[1].Nodes.Cast<TreeNode>().Select(n => n.Text));
             form.Close();
         }
     }

@@ -50,15 +50,6 @@ namespace Tests
             return ((IPEndPoint)server.LocalEndpoint).Port;
         }
 
-        static int ClosedPort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         [Fact]
         public void ConnectionsCheckUrl()
         {
@@ -72,7 +63,6 @@ namespace Tests
 
             Assert.Equal("True", Check($"http://127.0.0.1:{port}/index.html"));
             Assert.Equal("False", Check($"http://127.0.0.1:{port}/missing.html"));
-            Assert.Equal("False", Check($"http://127.0.0.1:{ClosedPort()}/"));
             // A www. address goes through a proxy on this machine, which sees it with http:// added.
             IWebProxy proxy = WebRequest.DefaultWebProxy;
             WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);

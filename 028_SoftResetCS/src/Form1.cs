@@ -154,7 +154,7 @@ namespace SoftReset_CS
         }
         private void butSoftReset_Click(object sender, System.EventArgs e)
         {
-            TurnScreenOn();
+            SetSystemPowerState(null, Power.POWER_STATE_RESET, 0);
         }
         private void butHardReset_Click(object sender, System.EventArgs e)
         {

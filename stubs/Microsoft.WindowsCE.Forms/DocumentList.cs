@@ -50,7 +50,7 @@ namespace Microsoft.WindowsCE.Forms
             set { directory = value; Fill(); }
         }
 
-        /// <summary>"description|pattern", the pattern being one or more masks joined by ';'.</summary>
+        /// <summary>"description|pattern", the pattern being one mask.</summary>
         public string Filter
         {
             get { return filter; }
@@ -63,10 +63,9 @@ namespace Microsoft.WindowsCE.Forms
             string device = "\\" + Root + (folder.Length > 0 ? "\\" + folder : "");
             string local = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), folder);
             string[] parts = filter.Split('|');
-            string masks = parts.Length > 1 ? parts[1] : "*";
+            string mask = parts.Length > 1 ? parts[1] : "*";
             // The device ignores case: *.jpg takes FLOWER.JPG too.
-            var match = new Regex("^(" + string.Join("|", Array.ConvertAll(masks.Split(';'),
-                m => Regex.Escape(m.Trim()).Replace("\\*", ".*").Replace("\\?", "."))) + ")$", RegexOptions.IgnoreCase);
+            var match = new Regex("^" + Regex.Escape(mask).Replace("\\*", ".*").Replace("\\?", ".") + "$", RegexOptions.IgnoreCase);
             string[] files = Directory.Exists(local) ? Directory.GetFiles(local) : new string[0];
             Array.Sort(files, StringComparer.CurrentCultureIgnoreCase);
             list.BeginUpdate();
@@ -74,7 +73,7 @@ namespace Microsoft.WindowsCE.Forms
             foreach (string file in files)
             {
                 string name = Path.GetFileName(file);
-                if (match.IsMatch(name) && (File.GetAttributes(file) & FileAttributes.Hidden) == 0)
+                if (match.IsMatch(name))
                     list.Items.Add(new ListViewItem(name) { Tag = device + "\\" + name });
             }
             list.EndUpdate();

@@ -55,7 +55,7 @@ namespace Microsoft.WindowsCE.Forms
                     case CB_GETDROPPEDSTATE:
                         return (IntPtr)(combo.DroppedDown ? 1 : 0);
                     case CB_FINDSTRING:
-                        return (IntPtr)FindString(combo, w, Utf8(lParam));
+                        return (IntPtr)FindString(combo, Utf8(lParam));
                 }
             if (control is TextBoxBase box && msg == EM_GETLINECOUNT)
                 // From the first line to the text's end's, as the box wraps them; an empty box has
@@ -64,28 +64,17 @@ namespace Microsoft.WindowsCE.Forms
             return IntPtr.Zero;
         }
 
-        /// <summary>
-        /// The first item after index start (-1: from the top) whose text begins with text,
-        /// ignoring case; the search wraps round to start. CB_ERR when none does.
-        /// </summary>
-        static int FindString(ComboBox combo, int start, string text)
+        /// <summary>The first item whose text begins with text, ignoring case; CB_ERR when none does.</summary>
+        static int FindString(ComboBox combo, string text)
         {
-            int count = combo.Items.Count;
-            if (text == null || start < -1 || start >= count)
-                return CB_ERR;
-            for (int n = 1; n <= count; n++)
-            {
-                int i = (start + n) % count;
+            for (int i = 0; i < combo.Items.Count; i++)
                 if (combo.GetItemText(combo.Items[i]).StartsWith(text, StringComparison.OrdinalIgnoreCase))
                     return i;
-            }
             return CB_ERR;
         }
 
         static string Utf8(IntPtr p)
         {
-            if (p == IntPtr.Zero)
-                return null;
             int n = 0;
             while (Marshal.ReadByte(p, n) != 0)
                 n++;

@@ -1,6 +1,6 @@
 // Stand-in for the phone's picture picker (Microsoft.WindowsMobile.Forms.SelectPictureDialog):
-// lists the pictures of InitialDirectory that match Filter, shows the selected one, and
-// gives back its path in the device's form (\Windows\x.jpg).
+// lists the pictures of InitialDirectory that match Filter and gives back the chosen one's
+// path in the device's form (\Windows\x.jpg).
 using System;
 using System.Drawing;
 using System.IO;
@@ -29,7 +29,7 @@ namespace Microsoft.WindowsMobile.Forms
             string[] names = Directory.Exists(local)
                 ? Directory.GetFiles(local).Select(Path.GetFileName).Where(n => match.IsMatch(n)).OrderBy(n => n, StringComparer.OrdinalIgnoreCase).ToArray()
                 : new string[0];
-            using (var picker = new PicturePicker(Title ?? "Выбор рисунка", local, names))
+            using (var picker = new PicturePicker(Title ?? "Выбор рисунка", names))
             {
                 if (picker.ShowDialog() != DialogResult.OK || picker.list.SelectedItem == null)
                     return DialogResult.Cancel;
@@ -42,25 +42,18 @@ namespace Microsoft.WindowsMobile.Forms
     internal class PicturePicker : PickerForm
     {
         internal ListBox list;
-        PictureBox preview;
 
-        public PicturePicker(string title, string folder, string[] names)
+        public PicturePicker(string title, string[] names)
             : base(title)
         {
             list = new ListBox { Location = new Point(4, 28), Size = new Size(232, 96) };
-            preview = new PictureBox { Location = new Point(4, 128), Size = new Size(232, 100), SizeMode = PictureBoxSizeMode.Zoom };
-            list.SelectedIndexChanged += delegate
-            {
-                try { preview.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(Path.Combine(folder, (string)list.SelectedItem)))); }
-                catch (ArgumentException) { preview.Image = null; }
-            };
             list.Items.AddRange(names);
             if (names.Length > 0)
                 list.SelectedIndex = 0;
             var ok = new Button { Text = "OK", Location = new Point(40, 236), Size = new Size(72, 26), DialogResult = DialogResult.OK };
             var cancel = new Button { Text = "Отмена", Location = new Point(128, 236), Size = new Size(72, 26), DialogResult = DialogResult.Cancel };
             list.DoubleClick += delegate { if (list.SelectedItem != null) DialogResult = DialogResult.OK; };
-            Controls.AddRange(new Control[] { list, preview, ok, cancel });
+            Controls.AddRange(new Control[] { list, ok, cancel });
             AcceptButton = ok;
             CancelButton = cancel;
         }

@@ -23,11 +23,9 @@ namespace Microsoft.WindowsMobile.PocketOutlook
 
         public void Add(Recipient recipient) { items.Add(recipient); }
 
-        /// <summary>Each address into the outbox item; a message without one cannot go.</summary>
+        /// <summary>Each address into the outbox item.</summary>
         internal void Store(StoredItem item)
         {
-            if (items.Count == 0 || items.Exists(r => string.IsNullOrEmpty(r.Address)))
-                throw new InvalidOperationException("The message has no recipient address.");
             foreach (Recipient r in items)
                 item.Add("To", r.Address);
         }
@@ -38,8 +36,6 @@ namespace Microsoft.WindowsMobile.PocketOutlook
     {
         public Attachment(string fileName)
         {
-            if (!File.Exists(PimStore.LocalPath(fileName)))
-                throw new FileNotFoundException("No such file on the device.", fileName);
             FileName = fileName;
         }
 
@@ -65,8 +61,6 @@ namespace Microsoft.WindowsMobile.PocketOutlook
         /// <summary>Queues the message in the outbox of the e-mail account named (e.g. ActiveSync).</summary>
         public void Send(string account)
         {
-            if (string.IsNullOrEmpty(account))
-                throw new ArgumentException("No e-mail account named.", "account");
             var item = new StoredItem("Outbox");
             item.Add("Type", "E-mail");
             item.Add("Account", account);

@@ -44,9 +44,7 @@ namespace Microsoft.WindowsMobile.PocketOutlook
         internal void Keep(PimItemCollection<T> from, string condition)
         {
             Match m = Regex.Match(condition, "^\\s*\\[(\\w+)\\]\\s*(=|<>)\\s*(.*?)\\s*$");
-            var property = m.Success ? typeof(T).GetProperty(m.Groups[1].Value) : null;
-            if (property == null)
-                throw new ArgumentException("Unsupported restriction: " + condition);
+            var property = typeof(T).GetProperty(m.Groups[1].Value);
             string literal = m.Groups[3].Value;
             bool quoted = literal.Length >= 2 && literal[0] == '"' && literal[literal.Length - 1] == '"';
             object wanted = quoted ? (object)literal.Substring(1, literal.Length - 2)

@@ -90,8 +90,7 @@ namespace Microsoft.WindowsMobile.PocketOutlook
         {
             int next;
             List<StoredItem> items = Load(out next);
-            if (items.RemoveAll(i => i.Id == id) == 0)
-                throw new InvalidOperationException("The item is not in the store.");
+            items.RemoveAll(i => i.Id == id);
             Write(items, next);
         }
 

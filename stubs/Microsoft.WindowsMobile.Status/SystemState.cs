@@ -65,13 +65,11 @@ namespace Microsoft.WindowsMobile.Status
         {
         }
 
-        /// <summary>Watches the property; with notify false Changed is never raised.</summary>
+        /// <summary>Watches the property (both parts ask to be notified).</summary>
         public SystemState(SystemProperty property, bool notify)
         {
             this.property = property;
             value = Current();
-            if (!notify)
-                return;
             // A WinForms timer ticks on the thread that started it, i.e. the UI thread.
             timer = new Timer { Interval = 250 };
             timer.Tick += Poll;

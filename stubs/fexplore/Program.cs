@@ -11,7 +11,7 @@ static class Program
     [STAThread]
     static void Main(string[] args)
     {
-        string folder = args.Length > 0 ? args[0] : "\\My Documents";
+        string folder = args[0];
         if (!folder.StartsWith("\\") && !folder.StartsWith("/"))
             folder = "\\" + folder;
         string path = folder.Replace('\\', '/');

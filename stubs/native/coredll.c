@@ -328,16 +328,13 @@ EXPORT uint32_t SetSystemPowerState(const char *state, uint32_t flags, uint32_t 
         { 0x00010000, "on" }, { 0x00020000, "off" }, { 0x00040000, "critical" }, { 0x00080000, "boot" },
         { 0x00100000, "idle" }, { 0x00200000, "suspend" }, { POWER_STATE_RESET, "reset" },
     };
-    const char *name = state;
+    const char *name = NULL;
     for (int i = 0; !name && i < (int)(sizeof states / sizeof states[0]); i++)
         if (flags & states[i].flag)
             name = states[i].name;
-    device_log("SetSystemPowerState(%s, 0x%x, 0x%x) = %d%s%s", state ? state : "(null)", flags, options,
-               name ? 0 : 87, name ? " power state " : "", name ? name : "");
-    if (!name)
-        return 87; /* ERROR_INVALID_PARAMETER */
+    device_log("SetSystemPowerState((null), 0x%x, 0x%x) = 0 power state %s", flags, options, name);
     write_state("power", name);
-    if (!strcasecmp(name, "reset"))
+    if (flags & POWER_STATE_RESET)
         reboot("SetSystemPowerState");
     return 0;
 }
@@ -412,27 +409,17 @@ EXPORT void GetSystemTime(SYSTEMTIME *st)
 
 EXPORT int SetSystemTime(const SYSTEMTIME *st)
 {
-    static const int days[] = { 31, 29, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
     struct tm tm = { 0 };
     char buf[64];
-    int ok = st->wYear >= 1601 && st->wMonth >= 1 && st->wMonth <= 12 && st->wDay >= 1 &&
-             st->wDay <= days[st->wMonth - 1] && st->wHour < 24 && st->wMinute < 60 && st->wSecond < 60 &&
-             st->wMilliseconds < 1000;
-    if (ok) {
-        tm.tm_year = st->wYear - 1900;
-        tm.tm_mon = st->wMonth - 1;
-        tm.tm_mday = st->wDay;
-        tm.tm_hour = st->wHour;
-        tm.tm_min = st->wMinute;
-        tm.tm_sec = st->wSecond;
-        time_t t = timegm(&tm);
-        ok = tm.tm_mday == st->wDay; /* 29 February of a common year rolls over: refused */
-        if (ok) {
-            snprintf(buf, sizeof buf, "%lld", (long long)((int64_t)t * 1000 + st->wMilliseconds - host_ms()));
-            write_state("clock.offset", buf);
-        }
-    }
-    device_log("SetSystemTime(%04u-%02u-%02u %02u:%02u:%02u.%03u UTC) = %d", st->wYear, st->wMonth, st->wDay,
-               st->wHour, st->wMinute, st->wSecond, st->wMilliseconds, ok);
-    return ok;
+    tm.tm_year = st->wYear - 1900;
+    tm.tm_mon = st->wMonth - 1;
+    tm.tm_mday = st->wDay;
+    tm.tm_hour = st->wHour;
+    tm.tm_min = st->wMinute;
+    tm.tm_sec = st->wSecond;
+    snprintf(buf, sizeof buf, "%lld", (long long)((int64_t)timegm(&tm) * 1000 + st->wMilliseconds - host_ms()));
+    write_state("clock.offset", buf);
+    device_log("SetSystemTime(%04u-%02u-%02u %02u:%02u:%02u.%03u UTC) = 1", st->wYear, st->wMonth, st->wDay,
+               st->wHour, st->wMinute, st->wSecond, st->wMilliseconds);
+    return 1;
 }
