@@ -42,12 +42,8 @@ namespace Microsoft.WindowsMobile.Forms
         public ContactChooser(string title, Contact[] contacts, bool canCreate)
             : base(title)
         {
-            list = new ListBox { Location = new Point(4, 28), Size = new Size(232, 200) };
-            list.Items.AddRange(contacts);
-            if (contacts.Length > 0)
-                list.SelectedIndex = 0;
-            var ok = new Button { Text = "OK", Location = new Point(4, 236), Size = new Size(72, 26), DialogResult = DialogResult.OK };
-            var cancel = new Button { Text = "Отмена", Location = new Point(84, 236), Size = new Size(72, 26), DialogResult = DialogResult.Cancel };
+            list = AddList(contacts);
+            AddOkCancel(4, 84, 236);
             var create = new Button { Text = "Новый", Location = new Point(164, 236), Size = new Size(72, 26), Visible = canCreate };
             create.Click += delegate
             {
@@ -60,10 +56,7 @@ namespace Microsoft.WindowsMobile.Forms
                         DialogResult = DialogResult.OK;
                     }
             };
-            list.DoubleClick += delegate { if (list.SelectedItem != null) DialogResult = DialogResult.OK; };
-            Controls.AddRange(new Control[] { list, ok, cancel, create });
-            AcceptButton = ok;
-            CancelButton = cancel;
+            Controls.Add(create);
         }
 
         internal Contact Chosen { get { return created ?? list.SelectedItem as Contact; } }
@@ -81,11 +74,7 @@ namespace Microsoft.WindowsMobile.Forms
             last = Field("Фамилия", 1);
             mobile = Field("Мобильный", 2);
             email = Field("Эл. почта", 3);
-            var ok = new Button { Text = "OK", Location = new Point(40, 190), Size = new Size(72, 26), DialogResult = DialogResult.OK };
-            var cancel = new Button { Text = "Отмена", Location = new Point(128, 190), Size = new Size(72, 26), DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[] { ok, cancel });
-            AcceptButton = ok;
-            CancelButton = cancel;
+            AddOkCancel(40, 128, 190);
         }
 
         TextBox Field(string label, int row)

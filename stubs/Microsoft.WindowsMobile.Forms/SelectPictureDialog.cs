@@ -2,7 +2,6 @@
 // lists the pictures of InitialDirectory that match Filter and gives back the chosen one's
 // path in the device's form (\Windows\x.jpg).
 using System;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -46,16 +45,8 @@ namespace Microsoft.WindowsMobile.Forms
         public PicturePicker(string title, string[] names)
             : base(title)
         {
-            list = new ListBox { Location = new Point(4, 28), Size = new Size(232, 96) };
-            list.Items.AddRange(names);
-            if (names.Length > 0)
-                list.SelectedIndex = 0;
-            var ok = new Button { Text = "OK", Location = new Point(40, 236), Size = new Size(72, 26), DialogResult = DialogResult.OK };
-            var cancel = new Button { Text = "Отмена", Location = new Point(128, 236), Size = new Size(72, 26), DialogResult = DialogResult.Cancel };
-            list.DoubleClick += delegate { if (list.SelectedItem != null) DialogResult = DialogResult.OK; };
-            Controls.AddRange(new Control[] { list, ok, cancel });
-            AcceptButton = ok;
-            CancelButton = cancel;
+            list = AddList(names);
+            AddOkCancel(40, 128, 236);
         }
     }
 }
