@@ -82,8 +82,10 @@ namespace Tests
         }
 
         [Fact]
-        public void SystemTime_ShowsAndAddsAnHourIntoNextYear()
+        public void SystemTime_ShowsLocalAndAddsAnHourIntoNextYear()
         {
+            Environment.SetEnvironmentVariable("TZ", "Europe/Moscow"); // UTC+3
+            TimeZoneInfo.ClearCachedData();
             string offsetFile = Path.Combine(Dir, "clock.offset");
             string saved = File.Exists(offsetFile) ? File.ReadAllText(offsetFile) : "0";
             long offset = (long)(new DateTime(2026, 12, 31, 23, 40, 0, DateTimeKind.Utc) - DateTime.UtcNow).TotalMilliseconds;
@@ -91,12 +93,12 @@ namespace Tests
             var form = Ui.Show(new SystemTime_CS.Form1());
             try
             {
-                Assert.Equal(new[] { "Текущее время: 23:40" }, Ui.Modal(() => Ui.Click(form, "butGetTime")));
-                var log = Ui.Logged(() => Assert.Equal(new[] { "Новое время: 0:40" }, Ui.Modal(() => Ui.Click(form, "butSetTime"))));
+                Assert.Equal(new[] { "Текущее время: 2:40" }, Ui.Modal(() => Ui.Click(form, "butGetTime")));
+                var log = Ui.Logged(() => Assert.Equal(new[] { "Новое время: 3:40" }, Ui.Modal(() => Ui.Click(form, "butSetTime"))));
                 Assert.Matches(@"^SetSystemTime\(2027-01-01 00:40:00\.\d{3} UTC\) = 1$", log.Last());
                 Assert.InRange(long.Parse(State("clock.offset")) - offset, 3600000 - 5000, 3600000);
             }
-            finally { File.WriteAllText(offsetFile, saved); form.Close(); }
+            finally { File.WriteAllText(offsetFile, saved); form.Close(); Environment.SetEnvironmentVariable("TZ", null); TimeZoneInfo.ClearCachedData(); }
         }
 
         [Fact]

@@ -111,6 +111,10 @@ namespace Tests
             Assert.Equal("old", File.ReadAllText(Dir + "Alpha/A.txt"));
             Ask("paste", DialogResult.Yes);
             Assert.Equal("a", File.ReadAllText(Dir + "Alpha/A.txt"));
+            Select("A.txt");
+            Click("copy");
+            Ask("paste", DialogResult.Yes);
+            Assert.Equal("a", File.ReadAllText(Dir + "Alpha/A.txt"));
         }
 
         [Fact]

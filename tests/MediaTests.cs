@@ -41,7 +41,9 @@ namespace Tests
         {
             var form = Ui.Show(new Graphics_CS.Form1());
             var bitmap = new Bitmap(240, 268);
-            Ui.Call(form, "OnPaint", new PaintEventArgs(Graphics.FromImage(bitmap), new Rectangle(0, 0, 240, 268)));
+            var lent = Graphics.FromImage(bitmap);
+            Ui.Call(form, "OnPaint", new PaintEventArgs(lent, new Rectangle(0, 0, 240, 268)));
+            lent.FillRectangle(Brushes.Black, 0, 0, 1, 1); // still the caller's after the paint
             int blue = Color.FromArgb(0x33, 0x66, 0xcc).ToArgb(), yellow = Color.FromArgb(0xff, 0xcc, 0x00).ToArgb();
             Assert.Equal(blue, bitmap.GetPixel(30, 30).ToArgb()); // \Windows\msn.bmp drawn
             Assert.Equal(blue, bitmap.GetPixel(70, 150).ToArgb()); // and as the circle's texture

@@ -84,6 +84,7 @@ namespace Tests
             Assert.Contains("billgates@microsoft.com", card);
             Click(form, "butDelContact");
             Assert.Equal("Матроскин, Кот", Contacts.Single().FileAs);
+            Assert.Equal(new[] { "Матроскин, Кот" }, list.Items.Cast<object>().Select(i => i.ToString()));
             Click(form, "menuItemExit");
             Assert.True(form.IsDisposed);
         }
@@ -92,6 +93,7 @@ namespace Tests
         public void ContactsWebPageChooserAndPicture()
         {
             var form = Ui.Show(new Contacts_CS.Form1());
+            Assert.Empty(Ui.Modal(() => Click(form, "menuItemWebPage")));
             Click(form, "butAddContact");
             Assert.Equal(new[] { "http://www.microsoft.com/" }, Ui.Modal(() => Click(form, "menuItemWebPage")));
             Assert.Equal(new[] { "Гейтс, Билл" }, Ui.Modal(() => Click(form, "menuItemShowContacts"), Pick("Гейтс, Билл")));
@@ -124,7 +126,7 @@ namespace Tests
         }
 
         [Fact]
-        public void PictureFromWindowsShownAndJpgDrawn()
+        public void PictureFromWindowsShownAndDrawn()
         {
             var form = Ui.Show(new SelectPictureDialogDemo.Form1());
             var label = Ui.Get<Label>(form, "lblSelectedPicture");
@@ -134,10 +136,9 @@ namespace Tests
             Assert.Equal(64, box.Image.Width);
             Ui.Modal(() => Click(form, "butSelectPicture"), Pick(null));
             Assert.Equal("Выбранный файл: \\Windows\\sunset.jpg", label.Text);
-            var jpg = box.Image;
             Ui.Modal(() => Click(form, "butSelectPicture"), Pick("tile.bmp"));
             Assert.Equal("Выбранный файл: \\Windows\\tile.bmp", label.Text);
-            Assert.Same(jpg, box.Image);
+            Assert.Equal(32, box.Image.Width);
             form.Close();
         }
 

@@ -116,11 +116,13 @@ namespace Tests
         {
             Set("PhoneOperatorName", "Тест-Сеть");
             Set("MessagingSmsUnread", "5");
+            Set("PhoneNoSim", "False");
             var form = Broker(out ListBox list);
             Ui.Get<MenuItem>(form, "menuItemInfo").PerformClick();
             Assert.Equal(9, list.Items.Count);
             Assert.Equal("Название оператора: Тест-Сеть", list.Items[0]);
             Assert.Equal("Непрочитано SMS-сообщений: 5", list.Items[5]);
+            Assert.Equal("Наличие SIM-карты: True", list.Items[8]);
             form.Close();
         }
 

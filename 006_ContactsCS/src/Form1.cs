@@ -59,6 +59,8 @@ namespace Contacts_CS
             {
 //удаляем выбранный контакт
                 session.Contacts.Items[lstContacts.SelectedIndex].Delete();
+                // The list shows the store again, so each row keeps the index of its contact.
+                this.lstContacts.DataSource = session.Contacts.Items;
             }
         }
 
@@ -72,8 +74,11 @@ namespace Contacts_CS
 //создаем соеденение с Outlook
             using (OutlookSession session = new OutlookSession())
             {
+                // Without contacts there is no first one to show.
+                if (session.Contacts.Items.Count < 1)
+                    return;
 //обращаемся к первому контакту и получаем ссылку на веб-сайт
-                string webpage = session.Contacts.Items[0].Properties[ContactProperty.WebPage].ToString();
+                string webpage = Convert.ToString(session.Contacts.Items[0].Properties[ContactProperty.WebPage]);
 //отображаем ссылку
                 MessageBox.Show(webpage);
             }

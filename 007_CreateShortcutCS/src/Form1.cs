@@ -28,7 +28,7 @@ namespace CreateShortcut_CS {
         // Создаем ярлык
         private void butCreateShortcut_Click(object sender, EventArgs e) {
             string MyDocs = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            // The read button looks for this same file name under a fixed path.
+            // The read button looks for this same file in the same folder.
             string ShortcutPath = MyDocs + "\\shortcut.lnk";
 
             // Создание ярлыка для запуска Калькулятора
@@ -39,14 +39,15 @@ namespace CreateShortcut_CS {
 
         // Читаем ярлык
         private void butGetShortcutPath_Click(object sender, EventArgs e) {
-            // Must match the file the create button builds from the Personal folder.
-            string ShortcutPath = "\\My Documents\\shortcut.lnk";
+            // The file the create button builds from the Personal folder.
+            string ShortcutPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\shortcut.lnk";
             StringBuilder targetSb = new StringBuilder(260);
 
-            SHGetShortcutTarget(
+            if (!SHGetShortcutTarget(
                ShortcutPath,
                targetSb,
-               targetSb.Capacity);
+               targetSb.Capacity))
+                targetSb.Append("Ярлык не найден");
 
             MessageBox.Show(targetSb.ToString());
         }

@@ -376,6 +376,8 @@ namespace FileManager
 		private void pasteMenuItem_Click(object sender, System.EventArgs e)
 		{
 			string newFileName = path + Path.GetFileName(clipboardFileName);
+			// Pasted into its own folder, the file is already where it would go.
+			if (string.Compare(newFileName, clipboardFileName, true) == 0) return;
 			// Move and Copy without the overwrite flag throw if the target exists, so it is
 			// deleted first. No is the default button.
 			if ( File.Exists(newFileName) )
@@ -455,9 +457,8 @@ namespace FileManager
 			ListViewItem lvItem = listView.Items[listView.SelectedIndices[0]];
 			bool isFolder = lvItem.ImageIndex == 0;
 			string fileName = path + lvItem.Text;
-			// Keeps the item in the current folder. GetDirectoryName strips the trailing
-			// separator, which is added back.
-			string newFileName = Path.GetDirectoryName(fileName) + Path.DirectorySeparatorChar + name;
+			// Keeps the item in the current folder, which ends with its separator.
+			string newFileName = path + name;
 			if (isFolder) Directory.Move(fileName, newFileName);
 			else File.Move(fileName, newFileName);
 		}

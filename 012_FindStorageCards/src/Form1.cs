@@ -27,9 +27,8 @@ namespace FindStorageCards
             // test.txt.
             string fileName = Path.Combine(cardName, "test.txt");
             // This constructor replaces an existing test.txt rather than appending.
-            StreamWriter writer = new StreamWriter(fileName);
-            writer.Write("Этот текст был записан на карточку памяти");
-            writer.Close();
+            using (StreamWriter writer = new StreamWriter(fileName))
+                writer.Write("Этот текст был записан на карточку памяти");
             MessageBox.Show("Создан файл: "+fileName);
         }
 

@@ -143,7 +143,9 @@ namespace Graphics_CS
             g.DrawImage(banner, 20, 220, srcRect, GraphicsUnit.Pixel); //putting what we have taken
             #endregion
             
-            g.Dispose();
+            // The Graphics stays the paint event's; what was made here is released.
+            foreach (IDisposable made in new IDisposable[] { pen, pen2, brush, image, brush2, p1, p2, font, banner })
+                made.Dispose();
         }
         #endregion
 
@@ -152,6 +154,7 @@ namespace Graphics_CS
             Bitmap bm = new Bitmap("\\Windows\\msn.bmp");
             // The system picture is re-encoded as JPEG at a fixed path.
             bm.Save("\\My documents\\msn.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+            bm.Dispose();
         }
 
         private void menuItemExit_Click(object sender, EventArgs e)

@@ -45,6 +45,7 @@ namespace MemoryDemo
 	{
 			// A new struct starts zeroed, so any field the native call leaves unset prints as 0.
 			MEMORYSTATUS ms= new MEMORYSTATUS();
+			ms.dwLength = (uint)Marshal.SizeOf(ms);
 			GlobalMemoryStatus(ref ms);
 			StringBuilder strBld = new StringBuilder();
 			// Memory load is a percentage; the other values are raw byte counts from the native

@@ -170,8 +170,9 @@ namespace PlaySound_CS
 
 		private void Play()
 		{
-			// SndOpen writes a new handle into hSound, so each Start replaces the one Stop will
-			// close.
+			// SndOpen writes a new handle into hSound, so each Start closes the one before and
+			// replaces it with the one Stop will close.
+			if (hSound != IntPtr.Zero) SndClose(hSound);
 			SndOpen(path, ref hSound);
 			// This returns at once and the song keeps playing in the background.
 			SndPlayAsync(hSound, 0);
@@ -180,6 +181,7 @@ namespace PlaySound_CS
 		private void Stop()
 		{
 			SndClose(hSound);
+			hSound = IntPtr.Zero;
 			// Process scope with a zero handle stops every sound this process is playing.
 			SndStop(SND_SCOPE_PROCESS, IntPtr.Zero);
 		}

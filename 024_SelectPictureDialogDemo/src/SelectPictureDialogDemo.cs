@@ -60,8 +60,13 @@ namespace SelectPictureDialogDemo
 
                 //Выбранный файл найден проверяем расширение
 
-                if (strExt.ToLower() == ".jpg")
+                if (strExt.ToLower() == ".jpg" || strExt.ToLower() == ".bmp")
+                {
+                    // The picture shown before is released once the new one replaces it.
+                    Image shown = picSelectedImage.Image;
                     picSelectedImage.Image = new Bitmap(dlgSelectPicture.FileName);
+                    if (shown != null) shown.Dispose();
+                }
             }
         }
     

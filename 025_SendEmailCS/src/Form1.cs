@@ -150,6 +150,8 @@ namespace SendEmail_CS
         {
             if( disposing )
             {
+                // The Outlook session opened by the constructor is closed with the form.
+                session.Dispose();
                 if (components != null) 
                 {
                     components.Dispose();

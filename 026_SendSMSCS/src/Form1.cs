@@ -33,6 +33,7 @@ namespace SendSMS_CS
 				SendSMS.RequestDeliveryReport = true;
 				SendSMS.Send();
 			}                  
+			ccd.Dispose();
       }
 
       private void butSendSMS2_Click(object sender, System.EventArgs e)

@@ -48,7 +48,7 @@ namespace StateAndNotificationsBroker_CS
             lstInfo.Items.Add("Непрочитано SMS-сообщений: " + SystemState.MessagingSmsUnread);
             lstInfo.Items.Add("Телефон владельца: " + SystemState.OwnerPhoneNumber);
             lstInfo.Items.Add("Наличие GPRS: " + SystemState.PhoneGprsCoverage);
-            lstInfo.Items.Add("Наличие SIM-карты: " + SystemState.PhoneNoSim);
+            lstInfo.Items.Add("Наличие SIM-карты: " + !SystemState.PhoneNoSim);
         }
 
         private void menuItemEmailOwner_Click(object sender, EventArgs e)

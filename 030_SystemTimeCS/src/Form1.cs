@@ -42,9 +42,9 @@ namespace SystemTime_CS
             // передаём в него системное время
             GetSystemTime(ref time);
             // получаем текущее местное время
-            DateTime dt = DateTime.UtcNow.ToLocalTime();
+            DateTime dt = new DateTime(time.wYear, time.wMonth, time.wDay, time.wHour, time.wMinute, time.wSecond, DateTimeKind.Utc).ToLocalTime();
             // выводим её пользователю
-            MessageBox.Show("Текущее время: " + time.wHour + ":" + time.wMinute.ToString());
+            MessageBox.Show("Текущее время: " + dt.Hour + ":" + dt.Minute.ToString());
         }
 
         // Метод вычисления нового времени
@@ -55,7 +55,7 @@ namespace SystemTime_CS
             // передает в него системное время
             GetSystemTime(ref time);
             // меняем час
-            DateTime next = new DateTime(time.wYear, time.wMonth, time.wDay, time.wHour, time.wMinute, time.wSecond, time.wMilliseconds).AddHours(1);
+            DateTime next = new DateTime(time.wYear, time.wMonth, time.wDay, time.wHour, time.wMinute, time.wSecond, time.wMilliseconds, DateTimeKind.Utc).AddHours(1);
             // AddHours carries past midnight into day, month and year, e.g. 23:40 on 31 December
             // becomes 00:40 on 1 January, so all four are copied back; whole hours leave minutes
             // and seconds unchanged.
@@ -65,8 +65,9 @@ namespace SystemTime_CS
             time.wHour = (ushort)next.Hour;
             // записываем новое системное время
             SetSystemTime(ref time);
-            // выводим пользователю время
-            MessageBox.Show("Новое время: " + time.wHour + ":" + time.wMinute.ToString());
+            // выводим пользователю время, местное
+            DateTime shown = next.ToLocalTime();
+            MessageBox.Show("Новое время: " + shown.Hour + ":" + shown.Minute.ToString());
         }
 
         public Form1()

@@ -9,7 +9,7 @@ using Microsoft.WindowsMobile.PocketOutlook;
 
 namespace Microsoft.WindowsMobile.Forms
 {
-    public class ChooseContactDialog
+    public class ChooseContactDialog : System.ComponentModel.Component
     {
         public bool HideNew { get; set; }
         public ContactProperty[] RequiredProperties { get; set; }
