@@ -63,7 +63,7 @@ namespace Tests
             var form = Ui.Show(new SIPAPIDemo.Form1());
             Ui.Click(form, "butShowSIP");
             Assert.Equal("shown", State("sip"));
-            Ui.Click(form, "butHideSIM");
+            Ui.Click(form, "butHideSIP");
             Assert.Equal("hidden", State("sip"));
             form.Close();
         }

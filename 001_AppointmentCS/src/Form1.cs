@@ -23,7 +23,7 @@ namespace Appointment_CS
         /// Each press adds another identical appointment, because nothing checks for an existing
         /// one.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void butAddAppointment_Click(object sender, EventArgs e)
         {
             Appointment a = new Appointment();
             a.Subject = "Встреча с тещей";
@@ -64,7 +64,7 @@ namespace Appointment_CS
             this.butAddAppointment.Size = new Size(196, 28);
             this.butAddAppointment.TabIndex = 0;
             this.butAddAppointment.Text = "Добавить встречу";
-            this.butAddAppointment.Click += new EventHandler(this.button1_Click);
+            this.butAddAppointment.Click += new EventHandler(this.butAddAppointment_Click);
             // 
             // Form1
             // 

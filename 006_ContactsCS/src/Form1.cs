@@ -146,7 +146,7 @@ namespace Contacts_CS
 
         private void menuItemBirthDay_Click(object sender, EventArgs e)
         {
-            bool changeFalg = false;
+            bool changeFlag = false;
 //создаем соеденение с Outlook
             using (OutlookSession session = new OutlookSession())
             {
@@ -167,8 +167,8 @@ namespace Contacts_CS
                 }
 //добавляем дни рождения найденных контактов в календарь
                 foreach (Contact contact in contacts)
-                    if (AddToCalendar(session, contact.FirstName + ' ' + contact.LastName, contact.Birthday, "День Рождения")) changeFalg = true;
-                if (changeFalg)
+                    if (AddToCalendar(session, contact.FirstName + ' ' + contact.LastName, contact.Birthday, "День Рождения")) changeFlag = true;
+                if (changeFlag)
                 {
                     MessageBox.Show("Дни рождения добавлены в Календарь");
                 }

@@ -468,10 +468,10 @@ namespace FileManager
 		{
 			ListViewItem lvItem = listView.Items[listView.SelectedIndices[0]];
 			bool isFolder = lvItem.ImageIndex == 0;
-			string sekvens = "Are you sure you want to delete " + lvItem.Text;
-			if (isFolder) sekvens = sekvens + " and all its content";
-			sekvens = sekvens + "?";
-			if (MessageBox.Show(sekvens, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+			string question = "Are you sure you want to delete " + lvItem.Text;
+			if (isFolder) question = question + " and all its content";
+			question = question + "?";
+			if (MessageBox.Show(question, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
 			{
 				// Deletes the folder with all its contents.
 				if (isFolder) Directory.Delete(path + lvItem.Text, true);

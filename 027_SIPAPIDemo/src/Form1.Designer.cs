@@ -16,7 +16,7 @@ namespace SIPAPIDemo
     private void InitializeComponent()
     {
       this.butShowSIP = new System.Windows.Forms.Button();
-      this.butHideSIM = new System.Windows.Forms.Button();
+      this.butHideSIP = new System.Windows.Forms.Button();
       this.SuspendLayout();
       // 
       // butShowSIP
@@ -28,14 +28,14 @@ namespace SIPAPIDemo
       this.butShowSIP.Text = "Показать SIP";
       this.butShowSIP.Click += new System.EventHandler(this.butShowSIP_Click);
       // 
-      // butHideSIM
+      // butHideSIP
       // 
-      this.butHideSIM.Location = new System.Drawing.Point(128, 28);
-      this.butHideSIM.Name = "butHideSIM";
-      this.butHideSIM.Size = new System.Drawing.Size(109, 23);
-      this.butHideSIM.TabIndex = 1;
-      this.butHideSIM.Text = "Скрыть SIM";
-      this.butHideSIM.Click += new System.EventHandler(this.butHideSIM_Click);
+      this.butHideSIP.Location = new System.Drawing.Point(128, 28);
+      this.butHideSIP.Name = "butHideSIP";
+      this.butHideSIP.Size = new System.Drawing.Size(109, 23);
+      this.butHideSIP.TabIndex = 1;
+      this.butHideSIP.Text = "Скрыть SIM";
+      this.butHideSIP.Click += new System.EventHandler(this.butHideSIP_Click);
       // 
       // Form1
       // 
@@ -43,7 +43,7 @@ namespace SIPAPIDemo
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
       this.AutoScroll = true;
       this.ClientSize = new System.Drawing.Size(240, 294);
-      this.Controls.Add(this.butHideSIM);
+      this.Controls.Add(this.butHideSIP);
       this.Controls.Add(this.butShowSIP);
       this.Name = "Form1";
       this.Text = "SIP Demo";
@@ -51,6 +51,6 @@ namespace SIPAPIDemo
     }
 
     private System.Windows.Forms.Button butShowSIP;
-    private System.Windows.Forms.Button butHideSIM;
+    private System.Windows.Forms.Button butHideSIP;
   }
 }

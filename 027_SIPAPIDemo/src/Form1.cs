@@ -27,7 +27,7 @@ namespace SIPAPIDemo
       SipShowIM(SIPF_ON);
     }
 
-    private void butHideSIM_Click(object sender, EventArgs e)
+    private void butHideSIP_Click(object sender, EventArgs e)
     {
       SipShowIM(SIPF_OFF);
     }

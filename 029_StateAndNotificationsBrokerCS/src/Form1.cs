@@ -64,23 +64,23 @@ namespace StateAndNotificationsBroker_CS
             BatteryState bs = SystemState.PowerBatteryState;
 
             // Stays as a bare label when the level matches none of the listed cases.
-            string msgLevell = "Уровень зарядки";
+            string msgLevel = "Уровень зарядки";
             switch (bl)
             {
                 case BatteryLevel.VeryLow:
-                    msgLevell = "Уровень зарядки: Очень низкий (0-20%)";
+                    msgLevel = "Уровень зарядки: Очень низкий (0-20%)";
                     break;
                 case BatteryLevel.Low:
-                    msgLevell = "Уровень зарядки: Низкий (21-40%)";
+                    msgLevel = "Уровень зарядки: Низкий (21-40%)";
                     break;
                 case BatteryLevel.Medium:
-                    msgLevell = "Уровень зарядки: Средний (41-60%)";
+                    msgLevel = "Уровень зарядки: Средний (41-60%)";
                     break;
                 case BatteryLevel.High:
-                    msgLevell = "Уровень зарядки: Высокий (61-80)";
+                    msgLevel = "Уровень зарядки: Высокий (61-80)";
                     break;
                 case BatteryLevel.VeryHigh:
-                    msgLevell = "Уровень зарядки: Очень высокий (81-100%)";
+                    msgLevel = "Уровень зарядки: Очень высокий (81-100%)";
                     break;
             }
 
@@ -95,7 +95,7 @@ namespace StateAndNotificationsBroker_CS
             if ((BatteryState.Low) == (bs & BatteryState.Low)) msgState += "Низкий заряд ";
             if ((BatteryState.Critical) == (bs & BatteryState.Critical)) msgState += "Критическое";
 
-            MessageBox.Show(msgLevell+"\n"+msgState);
+            MessageBox.Show(msgLevel+"\n"+msgState);
         }
     }
 }
