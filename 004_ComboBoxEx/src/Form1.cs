@@ -33,13 +33,13 @@ namespace ComboBoxEx
 
         private void SetDropDownWidth(IntPtr handle, int width) 
         {
-            Message m = Message.Create(comboBox1.Handle, CB_SETDROPPEDWIDTH, (IntPtr)width, (IntPtr)0);
+            Message m = Message.Create(comboBox1.Handle, CB_SETDROPPEDWIDTH, (IntPtr)width, IntPtr.Zero);
             MessageWindow.SendMessage(ref m);   
         }
 
         private int GetDropDownWidth(ComboBox cbox)
         {
-            Message m = Message.Create(comboBox1.Handle, CB_GETDROPPEDWIDTH, (IntPtr)0, (IntPtr)0);
+            Message m = Message.Create(comboBox1.Handle, CB_GETDROPPEDWIDTH, IntPtr.Zero, IntPtr.Zero);
             MessageWindow.SendMessage(ref m);  
             // The control returns the dropped-list width in Result.
             return (int)m.Result;
@@ -47,10 +47,10 @@ namespace ComboBoxEx
 
         private bool DroppedState(ComboBox cbox)
         {
-            Message m = Message.Create(cbox.Handle, CB_GETDROPPEDSTATE, (IntPtr)0, (IntPtr)0);
+            Message m = Message.Create(cbox.Handle, CB_GETDROPPEDSTATE, IntPtr.Zero, IntPtr.Zero);
             MessageWindow.SendMessage(ref m);  
             // Any nonzero result means the list is currently dropped down.
-            if (m.Result == (IntPtr)0)return false;
+            if (m.Result == IntPtr.Zero)return false;
             return true;
         }
 
@@ -73,13 +73,13 @@ namespace ComboBoxEx
 
         private void butShowDrop_Click(object sender, EventArgs e)
         {
-            Message m = Message.Create(comboBox1.Handle, CB_SHOWDROPDOWN, (IntPtr)OPEN, (IntPtr)0);
+            Message m = Message.Create(comboBox1.Handle, CB_SHOWDROPDOWN, (IntPtr)OPEN, IntPtr.Zero);
             MessageWindow.SendMessage(ref m);  
         }
 
         private void butHideDrop_Click(object sender, EventArgs e)
         {
-            Message m = Message.Create(comboBox1.Handle, CB_SHOWDROPDOWN, (IntPtr)CLOSE, (IntPtr)0);
+            Message m = Message.Create(comboBox1.Handle, CB_SHOWDROPDOWN, (IntPtr)CLOSE, IntPtr.Zero);
             MessageWindow.SendMessage(ref m); 
         }
 

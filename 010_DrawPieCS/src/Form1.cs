@@ -30,21 +30,21 @@ namespace DrawPie_CS
 
             for (int count = 0; count <= 10; count++)
             {
-                // The constant converts degrees to radians. width / 2 is integer division, so a
+                // Math.PI / 180 converts degrees to radians. width / 2 is integer division, so a
                 // width of 101 gives a radius of 50.
                 xPos[count] = x +
-                   Math.Cos(currentAngle * 0.017453292519943295) * (width / 2);
+                   Math.Cos(currentAngle * (Math.PI / 180)) * (width / 2);
                 yPos[count] = y +
-                   Math.Sin(currentAngle * 0.017453292519943295) * (height / 2);
+                   Math.Sin(currentAngle * (Math.PI / 180)) * (height / 2);
                 currentAngle += angle;
             }
 
             // The last point repeats the end angle exactly, so accumulated step error cannot leave
             // the arc short.
             xPos[11] = x +
-               Math.Cos(endAngle * 0.017453292519943295) * (width / 2);
+               Math.Cos(endAngle * (Math.PI / 180)) * (width / 2);
             yPos[11] = y +
-               Math.Sin(endAngle * 0.017453292519943295) * (height / 2);
+               Math.Sin(endAngle * (Math.PI / 180)) * (height / 2);
             // The centre comes first so the polygon closes back through it and forms a wedge.
             // Casting to int truncates each coordinate.
             Point[] myArray =
@@ -81,16 +81,16 @@ namespace DrawPie_CS
             for (int count = 0; count <= 10; count++)
             {
                 xPos[count] = x +
-                   Math.Cos(currentAngle * 0.017453292519943295) * (width / 2);
+                   Math.Cos(currentAngle * (Math.PI / 180)) * (width / 2);
                 yPos[count] = y +
-                   Math.Sin(currentAngle * 0.017453292519943295) * (height / 2);
+                   Math.Sin(currentAngle * (Math.PI / 180)) * (height / 2);
                 currentAngle += angle;
             }
 
             xPos[11] = x +
-               Math.Cos(endAngle * 0.017453292519943295) * (width / 2);
+               Math.Cos(endAngle * (Math.PI / 180)) * (width / 2);
             yPos[11] = y +
-               Math.Sin(endAngle * 0.017453292519943295) * (height / 2);
+               Math.Sin(endAngle * (Math.PI / 180)) * (height / 2);
             Point[] myArray =
             {
                 new Point(x, y),

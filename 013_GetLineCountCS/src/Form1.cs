@@ -8,10 +8,10 @@ namespace GetLineCount_CS
     public partial class Form1 : Form
     {
         /// <summary>
-        /// Edit-control message 0x00BA; the reply counts lines as the box wraps them, not only
+        /// Edit-control message; the reply counts lines as the box wraps them, not only
         /// newline breaks, and an empty box still reports 1.
         /// </summary>
-        const int EM_GETLINECOUNT = 186;
+        const int EM_GETLINECOUNT = 0x00BA;
 
         public Form1()
         {

@@ -12,9 +12,9 @@ namespace MultilineButton_CS
 	{
 		public const int GWL_STYLE = -16;
 		/// <summary>
-		/// Equals 0x2000, the Win32 button style that lets a caption wrap onto several lines.
+		/// The Win32 button style that lets a caption wrap onto several lines.
 		/// </summary>
-		public const int BS_MULTILINE = 8192;
+		public const int BS_MULTILINE = 0x2000;
 		private System.Windows.Forms.MainMenu mainMenu1;
 		private System.Windows.Forms.Button butMultiline;
 		private System.Windows.Forms.Button butStandard;

@@ -159,12 +159,11 @@ namespace PlaySound_CS
 
 		private void butMP3Play_Click(object sender, System.EventArgs e)
 		{
-			String file = path;
-			if (File.Exists(file))
+			if (File.Exists(path))
 			{
 				// This call blocks the UI thread until the song ends. If the card or file is
 				// absent, the button does nothing.
-				SndPlaySync(file, 0);
+				SndPlaySync(path, 0);
 			}
 		}
 

@@ -26,8 +26,7 @@ namespace PowerState
 		public const int POWER_STATE_RESET = 0x800000;
 
 		/// <summary>
-		/// POWER_NAME and POWER_FORCE are declared for the Options argument but never passed; both
-		/// calls send 1 instead.
+		/// Flags for the Options argument; both calls pass POWER_NAME.
 		/// </summary>
 		public const int POWER_NAME = 0x00000001;
 		public const int POWER_FORCE = 0x00001000;
@@ -57,12 +56,12 @@ namespace PowerState
 		{
 			// With a null state name, the flags argument alone selects the state. The return value
 			// is ignored, so a failed switch stays silent.
-			SetSystemPowerState(null, POWER_STATE_IDLE, 1);
+			SetSystemPowerState(null, POWER_STATE_IDLE, POWER_NAME);
 		}
 
 		private void butTurnOn_Click(object sender, System.EventArgs e)
 		{
-			SetSystemPowerState(null, POWER_STATE_ON, 1);
+			SetSystemPowerState(null, POWER_STATE_ON, POWER_NAME);
 		}
 
 
